@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Poza : MonoBehaviour {
+    public int number;
+	void Start () {
+    }
+    void LateUpdate()
+    {
+        // Keeps the pose upright while its parent wheel turns; only z is zeroed.
+        gameObject.transform.rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y, 0);
+    }
+}
