@@ -10,6 +10,8 @@ public abstract class Play
     {
         Engine.Reset();
         Scenes.Register();
+        Engine.AddScene(3, "sewing", () => Scenes.LevelMenu());
+        Engine.AddScene(4, "contest", () => Scenes.LevelMenu());
     }
 
     protected static T Find<T>() where T : Object => Object.FindObjectOfType<T>();
@@ -23,12 +25,22 @@ public abstract class Play
         Engine.Frame();
     }
 
-    /// <summary>Starts the game at scene 0, whose MP makes the Music object, then opens the scene.</summary>
+    /// <summary>Starts the game at scene 0, whose MP makes the Music object, presses Play, then opens the scene.</summary>
     protected static void Open(int index)
     {
         Engine.Load(0);
         Engine.Frame();
-        Engine.Load(index);
+        Find<Menu>().Play();
+        Engine.Seconds(0.2f);
+        if (index != 1) Engine.Load(index);
+        Engine.Frame();
+    }
+
+    /// <summary>Presses the pose button that matches the pose now asked for, as the UI button would.</summary>
+    protected static void RightPose(GControll1 game)
+    {
+        int pose = game.pozaNide[game.nidPose].transform.parent.GetComponent<Poza>().number;
+        typeof(GControll1).GetMethod("Pos" + (pose + 1)).Invoke(game, null);
         Engine.Frame();
     }
 

@@ -30,6 +30,9 @@ namespace Heyzap
         static AdDisplayListener listener;
         static bool available;
 
+        /// <summary>How many rewarded ads were shown.</summary>
+        public static int Shown;
+
         public static void SetDisplayListener(AdDisplayListener displayListener) => listener = displayListener;
         public static void Fetch() => available = true;
         public static bool IsAvailable() => available;
@@ -38,6 +41,7 @@ namespace Heyzap
         {
             if (!available) return;
             available = false;
+            Shown++;
             listener?.Invoke("show", "default");
             UnityEngine.Engine.Later(() => listener?.Invoke("hide", "default"));
         }
@@ -46,6 +50,7 @@ namespace Heyzap
         {
             listener = null;
             available = false;
+            Shown = 0;
         }
     }
 }
