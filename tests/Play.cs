@@ -10,8 +10,8 @@ public abstract class Play
     {
         Engine.Reset();
         Scenes.Register();
-        Engine.AddScene(3, "sewing", () => Scenes.LevelMenu());
-        Engine.AddScene(4, "contest", () => Scenes.LevelMenu());
+        Engine.AddScene(3, "workshop", () => Levels.Workshop(true, false));
+        Engine.AddScene(4, "contest", Levels.Contest);
     }
 
     protected static T Find<T>() where T : Object => Object.FindObjectOfType<T>();
