@@ -55,7 +55,7 @@ public class EndPanelTests : Play
 
 public class FinalSceneTests : Play
 {
-    public static void FinalScene()
+    static void FinalScene()
     {
         LevelMenu();
         GameObject go = Obj("Final", tag: "Player");
