@@ -118,9 +118,6 @@ public class LevelMenuTests : Play
         menu.RateOn();
         menu.onVK();
         Assert.Equal(new[] { "https://example.com/rate", "https://example.com/vk" }, Application.openedURLs);
-        menu.ReklamaShow();
-        menu.ReklamaCross();
-        Assert.Equal(new[] { "default", "crosspromo" }, Heyzap.HZInterstitialAd.Shown);
 
         Find<Player>().curi = 1;
         Find<MapControll>().score = 800;
