@@ -47,8 +47,6 @@ public class DecorTests : Play
         praise.image[1].With<SpriteRenderer>();
     }
 
-    static double Angle(GameObject go) => 2 * System.Math.Atan2(go.transform.rotation.z, go.transform.rotation.w) * 180 / System.Math.PI;
-
     [Fact]
     public void DecorationsMovePulseBlinkAndAlternateOnTheFrameLoop()
     {

@@ -16,14 +16,27 @@ public abstract class Play
 
     protected static T Find<T>() where T : Object => Object.FindObjectOfType<T>();
 
-    protected static void Tap(float x, float y)
+    protected static void Point(float x, float y)
     {
         Input.mousePosition = new Vector3(x, y, 0);
-        Engine.Button(true);
         Engine.Frame();
+    }
+
+    protected static void Release()
+    {
         Engine.Button(false);
         Engine.Frame();
     }
+
+    protected static void Tap(float x, float y)
+    {
+        Engine.Button(true);
+        Point(x, y);
+        Release();
+    }
+
+    /// <summary>The turn about z, in degrees, of a GameObject in the world.</summary>
+    protected static double Angle(GameObject go) => 2 * System.Math.Atan2(go.transform.rotation.z, go.transform.rotation.w) * 180 / System.Math.PI;
 
     /// <summary>Starts the game at scene 0, whose MP makes the Music object, presses Play, then opens the scene.</summary>
     protected static void Open(int index)

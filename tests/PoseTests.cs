@@ -5,8 +5,6 @@ using Xunit;
 
 public class PoseTests : Play
 {
-    static double Angle(Quaternion q) => 2 * System.Math.Atan2(q.z, q.w) * 180 / System.Math.PI;
-
     static int Asked(GControll1 game) => game.pozaNide[game.nidPose].transform.parent.GetComponent<Poza>().number;
 
     [Fact]
@@ -30,8 +28,8 @@ public class PoseTests : Play
         Assert.True(game.effect.activeSelf && game.moneyPlus.activeSelf && game.lite[1].activeSelf && !game.lite[0].activeSelf);
         Assert.True(game.liteNideButton[Asked(game)].activeSelf);
         Engine.Seconds(1);
-        Assert.Equal(30, Angle(game.krug.transform.rotation), 3);
-        Assert.Equal(0, Angle(game.pozaNide[0].transform.rotation), 3);
+        Assert.Equal(30, Angle(game.krug), 3);
+        Assert.Equal(0, Angle(game.pozaNide[0]), 3);
 
         RightPose(game);
         Assert.All(game.liteNideButton, b => Assert.False(b.activeSelf));

@@ -4,22 +4,10 @@ using Xunit;
 
 public class WorkshopTests : Play
 {
-    static void Point(float x, float y)
-    {
-        Input.mousePosition = new Vector3(x, y, 0);
-        Engine.Frame();
-    }
-
     static void Trace(int from, int to)
     {
         Engine.Button(true);
         for (int i = from; i < to; i++) Point(-8 + 0.2f * i, 5);
-    }
-
-    static void Release()
-    {
-        Engine.Button(false);
-        Engine.Frame();
     }
 
     static void Strokes(int frames, float step, float y)
