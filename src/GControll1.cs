@@ -172,6 +172,8 @@ public class GControll1 : MonoBehaviour {
     public void Proverka()
     {
         // A correct press gives 100 coins and advances; a wrong one only plays the other sound.
+        // Once the round has ended, or all 12 poses are done, presses count no more.
+        if (end || nidPose >= 12) { return; }
         if (curNide.transform.parent.GetComponent<Poza>().number == curPose)
         {
             // i picks which sound GMenu plays: 0 correct, 1 wrong.

@@ -38,7 +38,7 @@ public class PanelCtrlLeft : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (Input.GetKeyDown(KeyCode.Space))
+        if (Input.GetKeyDown(KeyCode.Space) && stage < butt.Length - 1)
         {
             NextStage();
         }

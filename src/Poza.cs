@@ -7,6 +7,6 @@ public class Poza : MonoBehaviour {
     void LateUpdate()
     {
         // Keeps the pose upright while its parent wheel turns; only z is zeroed.
-        gameObject.transform.rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y, 0);
+        gameObject.transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, 0);
     }
 }

@@ -25,7 +25,7 @@ public class Sudiy : MonoBehaviour
 			logo[1].sprite = sprite[2];
 			logo[2].sprite = sprite[4];
 			logo[3].sprite = sprite[6];
-			logo[5].sprite = sprite[8];
+			logo[4].sprite = sprite[8];
 		}
 		else
 		{
@@ -33,7 +33,7 @@ public class Sudiy : MonoBehaviour
 			logo[1].sprite = sprite[3];
 			logo[2].sprite = sprite[5];
 			logo[3].sprite = sprite[7];
-			logo[5].sprite = sprite[9];
+			logo[4].sprite = sprite[9];
 		}
 	}
 

@@ -140,7 +140,7 @@ public static class Levels
         {
             Sudiy judge = Obj(name, go).With<Sudiy>();
             (judge.panel, judge.Tim, judge.sprite) = (judgePanels, Text("Count", go), Sprites("logo", 10));
-            judge.logo = Enumerable.Range(0, 6).Select(i => Obj("Logo" + i, go).With<Image>()).ToArray();
+            judge.logo = Enumerable.Range(0, 5).Select(i => Obj("Logo" + i, go).With<Image>()).ToArray();
         }
 
         GameObject podium = judgePanels[1];

@@ -34,6 +34,7 @@ public class PoseTests : Play
         RightPose(game);
         Assert.All(game.liteNideButton, b => Assert.False(b.activeSelf));
         while (game.nidPose < 12) RightPose(game);
+        game.Proverka();
         Engine.Seconds(1);
         Assert.True(game.panel[1].activeSelf && game.panel[0].activeSelf);
         Assert.Equal(1500, game.panel[0].GetComponent<EndMenu>().score);

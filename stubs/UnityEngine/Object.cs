@@ -179,6 +179,7 @@ namespace UnityEngine
             set => angle = value.AngleZ - (parentValue is null ? 0 : parentValue.WorldAngle);
         }
 
+        public Vector3 eulerAngles => new Vector3(0, 0, WorldAngle);
         public void Translate(Vector3 translation) => position += Turn(translation, WorldAngle);
         public void Rotate(Vector3 eulers) => angle += eulers.z;
         public void Rotate(Vector3 axis, float degrees) => angle += axis.z * degrees;
