@@ -18,9 +18,8 @@ public class Coint : MonoBehaviour {
         if (!end)
         {
             transform.Translate(Vector2.up * -speed * Time.deltaTime);
-            Image image = gameObject.GetComponent<Image>();
             // Alpha rises by 20 per frame and saturates at fully opaque after about 13 frames.
-            image.color += new Color32(0, 0, 0, 20);
+            gameObject.GetComponent<Image>().color += new Color32(0, 0, 0, 20);
         }
     }
 
@@ -30,8 +29,7 @@ public class Coint : MonoBehaviour {
         {
             // Reset to the start point and make it transparent so the fall loops.
             transform.localPosition = pos;
-            Image image = gameObject.GetComponent<Image>();
-            image.color = new Color32(255, 255, 255, 0);
+            gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 0);
         }
     }
 

@@ -94,8 +94,7 @@ public class Labirint : MonoBehaviour
             // Disabling the collider keeps the held ray from counting the same dot again each
             // frame.
             curr.GetComponent<CircleCollider2D>().enabled = false;
-            var obj = Instantiate(effect, curr.transform.position, curr.transform.rotation) as GameObject;
-            eff.Add(obj);
+            eff.Add(Instantiate(effect, curr.transform.position, curr.transform.rotation));
             old = cur;
             count++;
         } else if (cur -1 != old)
@@ -104,8 +103,7 @@ public class Labirint : MonoBehaviour
             // right at the start just resets quietly.
             if (count >1)
             {
-                var obj1 = Instantiate(boom, curr.transform.position, curr.transform.rotation) as GameObject;
-                Destroy(obj1, 2f);
+                Destroy(Instantiate(boom, curr.transform.position, curr.transform.rotation), 2f);
             }
             Drop();
         }

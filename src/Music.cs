@@ -22,11 +22,11 @@ public class Music : MonoBehaviour {
         // Scene 0 takes volume from Menu; every other scene needs a GMenu.
         if (Application.loadedLevel == 0)
         {
-            gameObject.GetComponent<AudioSource>().GetComponent<AudioSource>().volume = FindObjectOfType<Menu>().Sound;
+            gameObject.GetComponent<AudioSource>().volume = FindObjectOfType<Menu>().Sound;
         }
         else
         {
-            gameObject.GetComponent<AudioSource>().GetComponent<AudioSource>().volume = FindObjectOfType<GMenu>().Sound;
+            gameObject.GetComponent<AudioSource>().volume = FindObjectOfType<GMenu>().Sound;
         }
     }
 

@@ -54,7 +54,7 @@ public class Parovik : MonoBehaviour
     void FixedUpdate()
     {
         // Speed in world units per second from the move since the last physics step.
-        speed = ((Vector3)transform.position - lastPos).magnitude / Time.fixedDeltaTime;
+        speed = (transform.position - lastPos).magnitude / Time.fixedDeltaTime;
         lastPos = transform.position;
         if (speed > 0 && ready)
         {

@@ -28,7 +28,7 @@ public class Utug : MonoBehaviour
     {
         // Speed in world units per second from the move since the last physics step; any motion
         // unmutes the sound while in "home".
-        speed = ((Vector3)transform.position - lastPos).magnitude / Time.fixedDeltaTime;
+        speed = (transform.position - lastPos).magnitude / Time.fixedDeltaTime;
         lastPos = transform.position;
         gameObject.GetComponent<AudioSource>().volume = FindObjectOfType<GMenu>().Sound;
         if (speed > 0 && ready)
