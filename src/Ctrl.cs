@@ -9,7 +9,6 @@ public class Ctrl : MonoBehaviour {
     void Awake()
     {
        stage = PlayerPrefs.GetInt("stg", 0);
-       stage = PlayerPrefs.GetInt("stg", 0);
         // "stg" toggles 0 and 1 each time this loads, so the panels alternate between visits.
         if (stage == 0)
         {

@@ -28,7 +28,7 @@ public class LANRIDORShow : MonoBehaviour {
 				if(FindObjectOfType<GMenu>().Sound == 1){
 					FindObjectOfType<GMenu>().Sound = 0;
 					su = true;
-				}else{}
+				}
 				PauseOn();
 			}
 			if( adState.Equals( "hide" ) ) {
