@@ -7,7 +7,7 @@ using UnityEngine;
 public class Controll5 : MonoBehaviour {
 
 	private int number;
-	private int name;
+	private int item;
 	public SpriteRenderer [] all;
 	public GameObject currPanel;
 	public Sprite[] accesSprite;
@@ -46,17 +46,17 @@ public class Controll5 : MonoBehaviour {
 				FindObjectOfType<GMenu>().SoundPlay();
 				// The item collider's name is its index into the current category's sprite array.
 				// An unparsable name gives 0.
-				int.TryParse(hitcol.collider.gameObject.name,out name);
+				int.TryParse(hitcol.collider.gameObject.name,out item);
 				if(number == 0)
 				{
 					acc = true;
-					if(name == 2 || name == 3)
+					if(item == 2 || item == 3)
 						all[0].sortingOrder = 1;
 					else
 						all[0].sortingOrder = 5;
 					// The first child of an ad-locked item marks the lock. The reward runs only
 					// while that child is active, so it runs once per item.
-					if(name == 2 || name == 4)
+					if(item == 2 || item == 4)
 					{
 						recl = hitcol.collider.gameObject.transform.GetChild(0).gameObject;
 						if(recl.active)
@@ -65,15 +65,15 @@ public class Controll5 : MonoBehaviour {
 							FindObjectOfType<GMenu>().ReklamaReward();
 						}
 					}
-					all[0].sprite = accesSprite[name];
-					LANRIDORFlurry.Instance.pSetEventKeyVal("Accessrires",accesSprite[name].name);
+					all[0].sprite = accesSprite[item];
+					LANRIDORFlurry.Instance.pSetEventKeyVal("Accessrires",accesSprite[item].name);
 					// GerlPlayer reads keys a, s, d, e and h back and matches them by sprite name,
 					// so names must stay unique within each array.
-					PlayerPrefs.SetString("a", accesSprite[name].name);}
+					PlayerPrefs.SetString("a", accesSprite[item].name);}
 				else if(number == 1)
 				{
 					sh = true;
-					if(name == 2 || name == 4)
+					if(item == 2 || item == 4)
 					{
 						recl = hitcol.collider.gameObject.transform.GetChild(0).gameObject;
 						if(recl.active)
@@ -82,14 +82,14 @@ public class Controll5 : MonoBehaviour {
 							FindObjectOfType<GMenu>().ReklamaReward();
 						}
 					}
-					all[1].sprite = shoseSprite[name];
-					PlayerPrefs.SetString("s", shoseSprite[name].name);
-					LANRIDORFlurry.Instance.pSetEventKeyVal("Shoes",shoseSprite[name].name);
+					all[1].sprite = shoseSprite[item];
+					PlayerPrefs.SetString("s", shoseSprite[item].name);
+					LANRIDORFlurry.Instance.pSetEventKeyVal("Shoes",shoseSprite[item].name);
 				}
 				else if(number == 2)
 				{
 					dr = true;
-					if(name == 1 || name == 2)
+					if(item == 1 || item == 2)
 					{
 						recl = hitcol.collider.gameObject.transform.GetChild(0).gameObject;
 						if(recl.active)
@@ -98,18 +98,18 @@ public class Controll5 : MonoBehaviour {
 							FindObjectOfType<GMenu>().ReklamaReward();
 						}
 					}
-					all[2].sprite = dressSprite[name];
-					PlayerPrefs.SetString("d",dressSprite[name].name);
-					LANRIDORFlurry.Instance.pSetEventKeyVal("Dress",dressSprite[name].name);
+					all[2].sprite = dressSprite[item];
+					PlayerPrefs.SetString("d",dressSprite[item].name);
+					LANRIDORFlurry.Instance.pSetEventKeyVal("Dress",dressSprite[item].name);
 				}
 				else if(number == 3)
 				{
 					elem = true;
-					if(name == 0 || name == 5)
+					if(item == 0 || item == 5)
 						all[3].sortingOrder = 1;
 					else
 						all[3].sortingOrder = 5;
-					if(name == 1 || name == 8 || name == 9)
+					if(item == 1 || item == 8 || item == 9)
 					{
 						recl = hitcol.collider.gameObject.transform.GetChild(0).gameObject;
 						if(recl.active)
@@ -118,14 +118,14 @@ public class Controll5 : MonoBehaviour {
 							FindObjectOfType<GMenu>().ReklamaReward();
 						}
 					}
-					all[3].sprite = elementsSprite[name];
-					PlayerPrefs.SetString("e",elementsSprite[name].name);
-					LANRIDORFlurry.Instance.pSetEventKeyVal("Elements",elementsSprite[name].name);
+					all[3].sprite = elementsSprite[item];
+					PlayerPrefs.SetString("e",elementsSprite[item].name);
+					LANRIDORFlurry.Instance.pSetEventKeyVal("Elements",elementsSprite[item].name);
 				}
 				else
 				{
 					hd = true;
-					if(name == 3 || name == 4)
+					if(item == 3 || item == 4)
 					{
 						recl = hitcol.collider.gameObject.transform.GetChild(0).gameObject;
 						if(recl.active)
@@ -134,9 +134,9 @@ public class Controll5 : MonoBehaviour {
 							FindObjectOfType<GMenu>().ReklamaReward();
 						}
 					}
-					all[4].sprite = headSprite[name];
-					PlayerPrefs.SetString("h",headSprite[name].name);
-					LANRIDORFlurry.Instance.pSetEventKeyVal("Haer",headSprite[name].name);
+					all[4].sprite = headSprite[item];
+					PlayerPrefs.SetString("h",headSprite[item].name);
+					LANRIDORFlurry.Instance.pSetEventKeyVal("Haer",headSprite[item].name);
 				}
 			}
 			// The flags never reset here, so once all five categories are picked, any later hit

@@ -24,7 +24,7 @@ public class GControll1 : MonoBehaviour {
     public float speed;
     public int curPose;
     int treningCount;
-    int name;
+    int poseNumber;
     public float rotationSpeed;
     public float targetAngle;
     int lvlCount;
@@ -41,8 +41,8 @@ public class GControll1 : MonoBehaviour {
         {
             int j = Random.Range(0, spritePos.Count);
             pozaNide[i].GetComponent<Image>().sprite = spritePos[j];
-            int.TryParse(spritePos[j].name, out name);
-            pozaNide[i].transform.parent.GetComponent<Poza>().number = name;
+            int.TryParse(spritePos[j].name, out poseNumber);
+            pozaNide[i].transform.parent.GetComponent<Poza>().number = poseNumber;
             spritePos.Remove(spritePos[j]);
         }
         // Four poses from spritPos are moved into the pool, so slots 8-11 can draw from them too.
@@ -57,8 +57,8 @@ public class GControll1 : MonoBehaviour {
         {
             int j = Random.Range(0, spritePos.Count);
             pozaNide[i].GetComponent<Image>().sprite = spritePos[j];
-            int.TryParse(spritePos[j].name, out name);
-            pozaNide[i].transform.parent.GetComponent<Poza>().number = name;
+            int.TryParse(spritePos[j].name, out poseNumber);
+            pozaNide[i].transform.parent.GetComponent<Poza>().number = poseNumber;
             spritePos.Remove(spritePos[j]);
         }
     }
