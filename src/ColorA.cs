@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class ColorA : MonoBehaviour {
 
-	bool col;
+	bool fadeIn;
 	float alfa;
 
 	public byte speed;
@@ -36,7 +36,7 @@ public class ColorA : MonoBehaviour {
 		else {
 			alfa = obj.gameObject.GetComponent<Image> ().color.a;
 		}
-		if (col) {
+		if (fadeIn) {
 			if (!UI) {
 				obj.gameObject.GetComponent<SpriteRenderer> ().color += new Color32 (0, 0, 0, speed);
 			}
@@ -54,10 +54,10 @@ public class ColorA : MonoBehaviour {
 		}
 
 		if (alfa <= 0) {
-			col = true;		
+			fadeIn = true;		
 		}
 		if (alfa >= 1) {
-			col = false;		
+			fadeIn = false;		
 		}
 	}
 }

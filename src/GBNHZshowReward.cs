@@ -9,7 +9,7 @@ public class GBNHZshowReward : MonoBehaviour {
 	bool isPause;
 	float t;
 
-	bool su;
+	bool muted;
 
 	bool showOnEnable = true;
 	float updatetime = 10000;
@@ -43,15 +43,15 @@ public class GBNHZshowReward : MonoBehaviour {
 				
 				if(FindObjectOfType<GMenu>().Sound == 1){
 					FindObjectOfType<GMenu>().Sound = 0;
-					su = true;
+					muted = true;
 				}
 				PauseOn();
 			}
 			if( adState.Equals( "hide" ) ) {
 				
-				if(su){
+				if(muted){
 					FindObjectOfType<GMenu>().Sound = 1;
-					su = false;
+					muted = false;
 				}
 				PauseOff();
 			}

@@ -11,7 +11,7 @@ public class GBNcrossProm : MonoBehaviour {
 	float t;
 
 	
-	bool su;
+	bool muted;
 	
 	bool showOnEnable = true;
 	float updatetime = 10000;
@@ -30,15 +30,15 @@ public class GBNcrossProm : MonoBehaviour {
 				
 				if(FindObjectOfType<GMenu>().Sound == 1){
 					FindObjectOfType<GMenu>().Sound = 0;
-					su = true;
+					muted = true;
 				}
 				PauseOn();
 			}
 			if( adState.Equals( "hide" ) ) {
 				
-				if(su){
+				if(muted){
 					FindObjectOfType<GMenu>().Sound = 1;
-					su = false;
+					muted = false;
 				}
 				PauseOff();
 			}

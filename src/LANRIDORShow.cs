@@ -8,7 +8,7 @@ public class LANRIDORShow : MonoBehaviour {
 	float loadtime;
 	bool isPause;
 	float t;
-	bool su;
+	bool muted;
 
 	bool showOnEnable = true;
 	float updatetime = 10000;
@@ -27,15 +27,15 @@ public class LANRIDORShow : MonoBehaviour {
 				
 				if(FindObjectOfType<GMenu>().Sound == 1){
 					FindObjectOfType<GMenu>().Sound = 0;
-					su = true;
+					muted = true;
 				}
 				PauseOn();
 			}
 			if( adState.Equals( "hide" ) ) {
 				
-				if(su){
+				if(muted){
 					FindObjectOfType<GMenu>().Sound = 1;
-					su = false;
+					muted = false;
 				}
 				PauseOff();
 			}

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class Parovik : MonoBehaviour
 {
     public GameObject obj;
-    bool col;
+    bool fadeIn;
     float alfa;
     public byte spd;
     public bool par;
@@ -31,9 +31,9 @@ public class Parovik : MonoBehaviour
         {
             gameObject.GetComponent<AudioSource>().volume = FindObjectOfType<GMenu>().Sound;
             alfa = obj.gameObject.GetComponent<SpriteRenderer>().color.a;
-            if (col)
+            if (fadeIn)
             {
-                // Pulses the steam sprite's alpha between 0 and 1 by spd per frame; col flips
+                // Pulses the steam sprite's alpha between 0 and 1 by spd per frame; fadeIn flips
                 // direction at each end.
                 obj.gameObject.GetComponent<SpriteRenderer>().color += new Color32(00, 00, 00, spd);
             }
@@ -43,11 +43,11 @@ public class Parovik : MonoBehaviour
             }
             if (alfa <= 0)
             {
-                col = true;
+                fadeIn = true;
             }
             if (alfa >= 1)
             {
-                col = false;
+                fadeIn = false;
             }
         }
     }

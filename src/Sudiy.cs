@@ -9,7 +9,7 @@ using UnityEngine.UI;
 public class Sudiy : MonoBehaviour 
 {
 	public GameObject[] panel;
-	private bool tim;
+	private bool counting;
 	public Text Tim;
 	private float timer = 3;
 	public Image[] logo;
@@ -43,12 +43,12 @@ public class Sudiy : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The counter only runs after fin sets tim and stops at zero. It shows the rounded value, so
-	/// 2.6 seconds left shows "3".
+	/// The counter only runs after fin sets counting and stops at zero. It shows the rounded value,
+	/// so 2.6 seconds left shows "3".
 	/// </summary>
 	private void Update () 
 	{	
-		if( tim && timer > 0)
+		if( counting && timer > 0)
 		{
 			timer -= Time.deltaTime;
 		}
@@ -74,7 +74,7 @@ public class Sudiy : MonoBehaviour
 	{
 		FindObjectOfType<GMenu>().i = 1;
 		FindObjectOfType<GMenu>().SoundPlay();
-		tim = true;
+		counting = true;
 		panel[3].SetActive(false);
 		panel[4].SetActive(true);
 		// This wait matches the timer's starting value of 3, so the counter reaches 0 as the
