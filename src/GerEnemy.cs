@@ -7,7 +7,7 @@ public class GerEnemy : MonoBehaviour
 	public Sprite[] shoseMass;
 	public Sprite[] instrMass;
 	public Sprite[] accesMass;
-	string d,s,i,a;
+	string dressName,shoseName,instrName,accesName;
 	GameObject cur;
 	public bool gerl2;
 
@@ -21,10 +21,10 @@ public class GerEnemy : MonoBehaviour
 			cur = FindObjectOfType<ChanjeControll>().cur1;
 		else
 			cur = FindObjectOfType<ChanjeControll>().cur2;
-		d = cur.GetComponent<GerlStart>().FinDress;
-		s = cur.GetComponent<GerlStart>().FinShose;
-		i = cur.GetComponent<GerlStart>().FinInst;
-		a = cur.GetComponent<GerlStart>().FinAcces;
+		dressName = cur.GetComponent<GerlStart>().FinDress;
+		shoseName = cur.GetComponent<GerlStart>().FinShose;
+		instrName = cur.GetComponent<GerlStart>().FinInst;
+		accesName = cur.GetComponent<GerlStart>().FinAcces;
 		DressOn ();
 	}
 
@@ -46,28 +46,28 @@ public class GerEnemy : MonoBehaviour
 	{
 		for(int j = 0; j < dressMass.Length; j++)
 		{
-			if(dressMass[j].name == d )
+			if(dressMass[j].name == dressName )
 			{
 				dress[0].sprite = dressMass[j]; 
 			}
 		}
 		for(int j = 0; j < shoseMass.Length; j++)
 		{
-			if(shoseMass[j].name == s )
+			if(shoseMass[j].name == shoseName )
 			{
 				dress[1].sprite = shoseMass[j];
 			}
 		}
 		for(int j = 0; j < instrMass.Length; j++)
 		{
-			if(instrMass[j].name == i)
+			if(instrMass[j].name == instrName)
 			{
 				dress[2].sprite = instrMass[j]; 
 			}
 		}
 		for(int j = 0; j < accesMass.Length; j++)
 		{
-			if(accesMass[j].name == a)
+			if(accesMass[j].name == accesName)
 			{
 				dress[3].sprite = accesMass[j]; 
 			}

@@ -4,7 +4,7 @@ public class GerlPlayer : MonoBehaviour
 {
 	public SpriteRenderer[] dress;
 	public Sprite[] accesMass, shoseMass, dressMass, elemMass, headMass;
-	string d,s,e,a,h;
+	string dressName,shoseName,elemName,accesName,headName;
 	public GameObject final;
 	public SpriteRenderer logo;
 	public Sprite[] sprite;
@@ -26,11 +26,11 @@ public class GerlPlayer : MonoBehaviour
 	/// </summary>
 	void OnEnable()
 	{
-		a = PlayerPrefs.GetString("a");
-		s = PlayerPrefs.GetString("s");
-		d = PlayerPrefs.GetString("d");
-		e = PlayerPrefs.GetString("e");
-		h = PlayerPrefs.GetString("h");
+		accesName = PlayerPrefs.GetString("a");
+		shoseName = PlayerPrefs.GetString("s");
+		dressName = PlayerPrefs.GetString("d");
+		elemName = PlayerPrefs.GetString("e");
+		headName = PlayerPrefs.GetString("h");
 		final.SetActive (true);
 		DressOn ();
 	}
@@ -39,11 +39,11 @@ public class GerlPlayer : MonoBehaviour
 	{
 		for(int j = 0; j < accesMass.Length; j++)
 		{
-			if(accesMass[j].name == a)
+			if(accesMass[j].name == accesName)
 			{
 				dress[0].sprite = accesMass[j];
 				// These two accessories draw at sorting order 1, and every other one at 6.
-				if(a == "subject_5" || a == "subject_6")
+				if(accesName == "subject_5" || accesName == "subject_6")
 					dress[0].sortingOrder = 1;
 				else
 					dress[0].sortingOrder = 6;
@@ -51,34 +51,34 @@ public class GerlPlayer : MonoBehaviour
 		}
 		for(int j = 0; j < shoseMass.Length; j++)
 		{
-			if(shoseMass[j].name == s)
+			if(shoseMass[j].name == shoseName)
 			{
 				dress[1].sprite = shoseMass[j]; 
 			}
 		}
 		for(int j = 0; j < dressMass.Length; j++)
 		{
-			if(dressMass[j].name == d)
+			if(dressMass[j].name == dressName)
 			{
 				dress[2].sprite = dressMass[j]; 
 			}
 		}
 		for(int j = 0; j < elemMass.Length; j++)
 		{
-			if(elemMass[j].name == e)
+			if(elemMass[j].name == elemName)
 			{
 				dress[3].sprite = elemMass[j]; 
 			}
 			// This runs on every pass whether or not the name matches, so the order is set even
 			// when no element sprite matches.
-			if(e == "acc_1" || e == "acc_2")
+			if(elemName == "acc_1" || elemName == "acc_2")
 				dress[3].sortingOrder = 1;
 			else
 				dress[3].sortingOrder = 6;
 		}
 		for(int j = 0; j < headMass.Length; j++)
 		{
-			if(headMass[j].name == h)
+			if(headMass[j].name == headName)
 			{
 				dress[4].sprite = headMass[j]; 
 			}
